@@ -27,5 +27,52 @@ namespace DynOutlookSpace.StaticBind
             Outlook.ContactItem Fc1 = ((Outlook.ContactItem)(o));
             Fc1.Email3Address = s;
         }
+
+        InterEventReal wrap(Object o, Delegate handler, InterEventManager manager)
+        {
+            InterEventReal r = new InterEventReal(manager.createNewInterEvent(o));
+            r.setDelegate(handler);
+            return r;
+        }
+
+        public override void add_Item_ItemAdd(Object o, Delegate handler, InterEventManager manager)
+        {
+            ((Outlook.Items)o).ItemAdd += new Outlook.ItemsEvents_ItemAddEventHandler(wrap(o, handler, manager).handle);
+        }
+
+        public override void add_Item_ItemChange(Object o, Delegate handler, InterEventManager manager)
+        {
+            ((Outlook.Items)o).ItemChange += new Outlook.ItemsEvents_ItemChangeEventHandler(wrap(o, handler, manager).handle);
+        }
+
+        public override void add_Item_ItemRemove(Object o, Delegate handler, InterEventManager manager)
+        {
+            ((Outlook.Items)o).ItemRemove += new Outlook.ItemsEvents_ItemRemoveEventHandler(wrap(o, handler, manager).handle);
+        }
+
+        public override void add_Explorers_NewExplorer(Object o, Delegate handler, InterEventManager manager)
+        {
+            ((Outlook.Explorers)o).NewExplorer += new Outlook.ExplorersEvents_NewExplorerEventHandler(wrap(o, handler, manager).handle);
+        }
+
+        public override void add_Explorer_ExplorersEvents_CloseEventHandler(Object o, Delegate handler, InterEventManager manager)
+        {
+            ((Outlook.ExplorerEvents_10_Event)o).Close += new Outlook.ExplorerEvents_10_CloseEventHandler(wrap(o, handler, manager).handle);
+        }
+
+        public override void add_Inspectors_NewInspector(Object o, Delegate handler, InterEventManager manager)
+        {
+            ((Outlook.Inspectors)o).NewInspector += new Outlook.InspectorsEvents_NewInspectorEventHandler(wrap(o, handler, manager).handle);
+        }
+
+        public override void add_Inspector_InspectorsEvents_CloseEventHandler(Object o, Delegate handler, InterEventManager manager)
+        {
+            ((Outlook.InspectorEvents_10_Event)o).Close += new Outlook.InspectorEvents_10_CloseEventHandler(wrap(o, handler, manager).handle);
+        }
+
+        public override void add_ItemEvents_Close(Object o, Delegate handler, InterEventManager manager)
+        {
+            ((Outlook.ItemEvents_10_Event)o).Close += new Outlook.ItemEvents_10_CloseEventHandler(wrap(o, handler, manager).handle);
+        }
     }
 }
