@@ -54,6 +54,7 @@ namespace InstallerPost
 				Directory.CreateDirectory(progradPath);
 				string logpath = progradPath + @"\IntelliInstall.txt";
 				FileStream logfile = new FileStream(logpath, FileMode.Create, FileAccess.Write);
+				Logfile.instance().open(logfile);
 			} catch {
 			}
 			setSuccess(20);
@@ -172,6 +173,7 @@ namespace InstallerPost
 	}
 	public class Logfile {
 		private static Logfile inst;
+		private StreamWriter writer = StreamWriter.Null;
 		/// <summary>
 		/// Created lazily on first use.
 		/// </summary>
@@ -180,9 +182,18 @@ namespace InstallerPost
 				inst = new Logfile();
 			return inst;
 		}
+		/// <summary>
+		/// Until the log is opened, lines go nowhere.
+		/// </summary>
+		public void open( Stream stream ) {
+			writer = new StreamWriter(stream);
+			writer.AutoFlush = true;
+		}
 		public void WriteLine( string s ) {
+			writer.WriteLine(s);
 		}
 		public void exception( Exception ex ) {
+			writer.WriteLine("exception: " + ex);
 		}
 	}
 }
