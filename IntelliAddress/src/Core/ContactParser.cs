@@ -66,19 +66,21 @@ namespace IntelliAddress.Core.ExtractContacts
                 Match m = labelled.Match(l);
                 String label = m.Success ? m.Groups[1].Value.ToLower() : "";
                 String value = m.Groups[2].Value.Trim();
+                int phoneKind = Array.FindIndex(phoneLabels, k => k.Contains(label));
+                Match mail = email.Match(l);
                 if (label == "adresse" || label == "address" || label == "homeadresse")
                 {
                     String[] parts = value.Split(',').Select(p => p.Trim()).ToArray();
                     addAddress(c, label == "homeadresse", parts[0], parts.Length > 1 ? parts[1] : "", parts.Length > 2 ? parts[2] : "");
                 }
-                else if (phoneLabels.Any(k => k.Contains(label)))
-                    c.phones.Add(new KeyValuePair<SDKContact.PhoneType, String>((SDKContact.PhoneType)Array.FindIndex(phoneLabels, k => k.Contains(label)), value));
+                else if (phoneKind >= 0)
+                    c.phones.Add(new KeyValuePair<SDKContact.PhoneType, String>((SDKContact.PhoneType)phoneKind, value));
                 else if (label == "email" || label == "e-mail")
                     c.emails.Add(value);
                 else if (label == "www" || label == "web" || label == "homepage")
                     c.Homepage = value;
-                else if (email.IsMatch(l))
-                    c.emails.Add(email.Match(l).Value);
+                else if (mail.Success)
+                    c.emails.Add(mail.Value);
                 else if (l.StartsWith("www.") || l.StartsWith("http"))
                     c.Homepage = l;
                 else if (i + 1 < block.Count && zipCity.IsMatch(block[i + 1]))
