@@ -12,10 +12,9 @@ public class InstallerTests
     static readonly string dir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
     static readonly string log = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "IntelliAddress", "IntelliInstall.txt");
 
-    // Read by another process: Mono refuses this one while the installer's stream is open.
     static string readLog()
     {
-        return Run.program("cat", "\"" + log + "\"").output;
+        return File.ReadAllText(log);
     }
 
     [Fact]

@@ -118,6 +118,7 @@ namespace InstallerPost
 			} catch (Exception e00) {
 				Logfile.instance().exception( e00 );
 			}
+			Logfile.instance().close();
 		}
 		/// <summary>
 		/// Runs synchronously: WaitForExit blocks, so the calls complete in the order they are
@@ -137,6 +138,7 @@ namespace InstallerPost
 			try {
 				ngenprocess = Process.Start(ngeninfo);
 				ngenprocess.WaitForExit();
+				ngenprocess.Close();
 			} catch (Exception ex) {
 				ngenprocess.Close();
 				Logfile.instance().exception(ex);
@@ -194,6 +196,13 @@ namespace InstallerPost
 		}
 		public void exception( Exception ex ) {
 			writer.WriteLine("exception: " + ex);
+		}
+		/// <summary>
+		/// Releases the log file; lines go nowhere again until it is opened.
+		/// </summary>
+		public void close() {
+			writer.Close();
+			writer = StreamWriter.Null;
 		}
 	}
 }
