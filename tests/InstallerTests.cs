@@ -12,11 +12,6 @@ public class InstallerTests
     static readonly string dir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
     static readonly string log = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "IntelliAddress", "IntelliInstall.txt");
 
-    static string readLog()
-    {
-        return File.ReadAllText(log);
-    }
-
     [Fact]
     public void Install_runs_ngen_in_order_and_logs_it()
     {
@@ -27,7 +22,7 @@ public class InstallerTests
         var expected = dlls.Select(d => "uninstall " + folder + d).Concat(dlls.Select(d => "install " + folder + d)).ToArray();
         expected[4] += " /queue:3";
         Assert.Equal(expected, File.ReadAllLines(dir + "ngen.log"));
-        string text = readLog();
+        string text = File.ReadAllText(log);
         Assert.Contains("context: assemblypath = " + folder + "InstallerPost.dll", text);
         Assert.Contains(dir + "ngen.exe install \"" + folder + "IntelliAddressWrapper.dll\" /queue:3", text);
     }
@@ -38,7 +33,7 @@ public class InstallerTests
         File.Delete(dir + "ngen.log");
         new InstallerClass { Context = new InstallContext() }.Install(new Hashtable());
         Assert.False(File.Exists(dir + "ngen.log"));
-        Assert.Contains("exception: System.NullReferenceException", readLog());
+        Assert.Contains("exception: System.NullReferenceException", File.ReadAllText(log));
         Assert.Empty(Application.OpenForms);
     }
 }

@@ -7,12 +7,7 @@ static class Run
     // A built program run under Mono as its user runs it: exit code and output.
     public static (int code, string output) exe(string name, string args, string input = "")
     {
-        return program("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name) + "\" " + args, input);
-    }
-
-    public static (int code, string output) program(string file, string args, string input = "")
-    {
-        using (Process p = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true }))
+        using (Process p = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name) + "\" " + args) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true }))
         {
             p.StandardInput.Write(input);
             p.StandardInput.Close();
