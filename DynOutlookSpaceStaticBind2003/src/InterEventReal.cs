@@ -29,16 +29,16 @@ namespace DynOutlookSpace.StaticBind
         /// </summary>
         public void handle(Outlook.Explorer o)
         {
-            object[] tmpvar0 = new object[1];
-            tmpvar0[0] = o;
-            this.handleReal(tmpvar0);
+            object[] a = new object[1];
+            a[0] = o;
+            this.handleReal(a);
         }
 
         public void handle(Outlook.Inspector o)
         {
-            object[] tmpvar1 = new object[1];
-            tmpvar1[0] = o;
-            this.handleReal(tmpvar1);
+            object[] a = new object[1];
+            a[0] = o;
+            this.handleReal(a);
         }
 
 
@@ -47,16 +47,16 @@ namespace DynOutlookSpace.StaticBind
         /// </summary>
         public void handle(ref Boolean o)
         {
-            object[] tmpvar0 = new object[1];
-            tmpvar0[0] = o;
-            this.handleReal(tmpvar0);
+            object[] a = new object[1];
+            a[0] = o;
+            this.handleReal(a);
         }
 
         public void handle(Object o)
         {
-            object[] tmpvar0 = new object[1];
-            tmpvar0[0] = o;
-            this.handleReal(tmpvar0);
+            object[] a = new object[1];
+            a[0] = o;
+            this.handleReal(a);
         }
 
 
@@ -65,7 +65,7 @@ namespace DynOutlookSpace.StaticBind
         /// </summary>
         public void handle()
         {
-            this.handleReal((new object[0 - 0]));
+            this.handleReal(new object[0]);
         }
     }
 }

@@ -12,20 +12,20 @@ namespace DynOutlookSpace.StaticBind
         /// </summary>
         public override void setEmail1Address(Object o, string s)
         {
-            Outlook.ContactItem Fc1 = ((Outlook.ContactItem)(o));
-            Fc1.Email1Address = s;
+            Outlook.ContactItem outlookContact = (Outlook.ContactItem)o;
+            outlookContact.Email1Address = s;
         }
 
         public override void setEmail2Address(Object o, string s)
         {
-            Outlook.ContactItem Fc1 = ((Outlook.ContactItem)(o));
-            Fc1.Email2Address = s;
+            Outlook.ContactItem outlookContact = (Outlook.ContactItem)o;
+            outlookContact.Email2Address = s;
         }
 
         public override void setEmail3Address(Object o, string s)
         {
-            Outlook.ContactItem Fc1 = ((Outlook.ContactItem)(o));
-            Fc1.Email3Address = s;
+            Outlook.ContactItem outlookContact = (Outlook.ContactItem)o;
+            outlookContact.Email3Address = s;
         }
 
         InterEventReal wrap(Object o, Delegate handler, InterEventManager manager)
