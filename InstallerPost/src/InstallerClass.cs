@@ -50,9 +50,9 @@ namespace InstallerPost
 			try {
 				// Per-user roaming profile folder. CreateDirectory does nothing if it already
 				// exists.
-				string progradPath = Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ) + @"\IntelliAddress\";
-				Directory.CreateDirectory(progradPath);
-				string logpath = progradPath + @"\IntelliInstall.txt";
+				string appDataPath = Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ) + @"\IntelliAddress\";
+				Directory.CreateDirectory(appDataPath);
+				string logpath = appDataPath + @"\IntelliInstall.txt";
 				FileStream logfile = new FileStream(logpath, FileMode.Create, FileAccess.Write);
 				Logfile.instance().open(logfile);
 			} catch {
@@ -65,14 +65,12 @@ namespace InstallerPost
 				IDictionaryEnumerator myenumerator = savedState.GetEnumerator();
 				while(myenumerator.MoveNext())
 					Logfile.instance().WriteLine("context: " + myenumerator.Key + " = " + myenumerator.Value);
-			} catch (Exception e99) {
-				Logfile.instance().exception( e99 );
+			} catch (Exception ex) {
+				Logfile.instance().exception( ex );
 			}
 			setSuccess(30);
 			try {
 				base.Install(savedState);
-
-				string Args = Context.Parameters["Args"];
 
 				string mydir = Context.Parameters["assemblypath"];
 				// Keeps the installed assembly's folder with its trailing backslash. A missing
@@ -110,13 +108,13 @@ namespace InstallerPost
 				Application.DoEvents();
 				Thread.CurrentThread.Join(500);
 				Application.DoEvents();
-			} catch (Exception e00) {
-				Logfile.instance().exception( e00 );
+			} catch (Exception ex) {
+				Logfile.instance().exception( ex );
 			}
 			try {
 				form.Close();
-			} catch (Exception e00) {
-				Logfile.instance().exception( e00 );
+			} catch (Exception ex) {
+				Logfile.instance().exception( ex );
 			}
 			Logfile.instance().close();
 		}
